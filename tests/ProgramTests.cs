@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Ponzi_scheme;
 using Xunit;
 
 namespace Ponzi_scheme.Tests
